@@ -5,20 +5,20 @@ internal sealed class _SmallBasicProgram
 {
     static Primitive asfaltyol;
 
-    static Primitive çizgi1;
+    internal static Primitive çizgi1;
     static Primitive çizgi2;
     static Primitive çizgi3;
     static Primitive çizgi4;
 
     static Primitive adres;
-    static Primitive araba;
+    internal static Primitive araba;
 
     static Primitive ilerleme;
 
     static Primitive taş_adres;
-    static Primitive taş;
+    internal static Primitive taş;
 
-    internal static void _Main()
+    internal static void Main()
     {
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
 
@@ -37,14 +37,14 @@ internal sealed class _SmallBasicProgram
 		Shapes.Move(çizgi3, 290.0, 225.0);
 		çizgi4 = Shapes.AddRectangle(20.0, 100.0);
 		Shapes.Move(çizgi4, 290.0, 375.0);
-		adres = "C:\\Users\\calreren\\Desktop\\İYC Kodlama\\Araba Oyunu\\mor-araba.png";
+		adres = "mor-araba.png";
 		araba = Shapes.AddImage(adres);
 		Shapes.Zoom(araba, 0.1, 0.1);
 		Shapes.Move(araba, Shapes.GetLeft(araba) - 75.0, Shapes.GetTop(araba) - 320.0);
 		Timer.Interval = 20.0;
 		Timer.Tick += tiktok;
 		ilerleme = 5.0;
-		taş_adres = "C:\\Users\\calreren\\Desktop\\İYC Kodlama\\Araba Oyunu\\taş.png";
+		taş_adres = "taş.png";
 		taş = Shapes.AddImage(taş_adres);
 		Shapes.Zoom(taş, 0.1, 0.1);
 		Shapes.Move(taş, -250.0 + Math.GetRandomNumber(250.0), -350.0);
