@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Microsoft.SmallBasic.Library
@@ -92,7 +93,7 @@ namespace Microsoft.SmallBasic.Library
 			return Add(rectangle);
 		}
 
-		public static Primitive AddImage(Primitive imageName) => Add(Image.FromFile(imageName.ToString()));
+		public static Primitive AddImage(Primitive imageName) => Add(Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, imageName.ToString())));
 
 		public static double GetLeft(Primitive name) => all[(int)name].To.X;
 		public static double GetTop(Primitive name) => all[(int)name].To.Y;
