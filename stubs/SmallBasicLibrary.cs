@@ -43,11 +43,11 @@ namespace Microsoft.SmallBasic.Library
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			Graphics graphics = e.Graphics;
 			foreach (Shape shape in Shapes.all)
 			{
 				PointF at = shape.At();
 				Size size = shape.Image.Size;
-				Graphics graphics = e.Graphics;
 				graphics.ResetTransform();
 				graphics.TranslateTransform(at.X + size.Width / 2f, at.Y + size.Height / 2f);
 				graphics.RotateTransform((float)shape.Angle);
