@@ -81,10 +81,10 @@ internal sealed class _SmallBasicProgram
 
     internal static void tuşabasıldı()
     {
-        if (GraphicsWindow.LastKey == "Left" & Shapes.GetLeft(araba) > -125.0) {
+        if (GraphicsWindow.LastKey == "Left" && Shapes.GetLeft(araba) > -125.0) {
 			Shapes.Animate(araba, Shapes.GetLeft(araba) - 5.0 * ilerleme, Shapes.GetTop(araba), 5.0 * Timer.Interval);
 		}
-		if (GraphicsWindow.LastKey == "Right" & Shapes.GetLeft(araba) < 125.0) {
+		if (GraphicsWindow.LastKey == "Right" && Shapes.GetLeft(araba) < 125.0) {
 			Shapes.Animate(araba, Shapes.GetLeft(araba) + 5.0 * ilerleme, Shapes.GetTop(araba), 5.0 * Timer.Interval);
 		}
 		if (GraphicsWindow.LastKey == "Up") {
